@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class ForceTryTrigger : MonoBehaviour {
+
+	public bool count;
+	NewTrigger test2;
+	// Use this for initialization
+	void Start () {
+
+		count = true;
+		test2 = FindObjectOfType<NewTrigger> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// count starts true, so the object stays in place until it touches the ForcepTry object.
+		if (!count) {
+			
+			
+			
+			// Looks up ForcepTry by name every frame and moves toward it at one unit per second.
+			this.transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("ForcepTry").transform.position, Time.deltaTime);
+
+		}
+	}
+
+	void OnTriggerEnter(Collider collide)
+	{
+		if (collide.gameObject.tag == "ForcepTry") {
+			
+			
+			
+			// Each entry adds one to NewTrigger's check, so touching it again counts again.
+			test2.check ++;
+			count = false;
+		}
+	}
+}
