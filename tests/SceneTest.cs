@@ -37,5 +37,30 @@ public abstract class SceneTest : IDisposable
         return sprite;
     }
 
+    /// <summary>An object with a box collider, tagged, at (x, y): objects that no drag brings together
+    /// stay apart.</summary>
+    protected static GameObject Box(string name, string tag, float x, float y = 0)
+    {
+        GameObject obj = At(name, x, y).gameObject;
+        obj.tag = tag;
+        obj.AddComponent<BoxCollider>();
+        return obj;
+    }
+
+    protected static Transform At(string name, float x, float y = 0)
+    {
+        Transform place = new GameObject(name).transform;
+        place.position = new Vector3(x, y, 0);
+        return place;
+    }
+
+    /// <summary>A player's drag: the object follows the pointer only while its cursor is on.</summary>
+    protected static void DragOnto(Component mover, GameObject onto)
+    {
+        Assert.True(mover.GetComponent<UICursor>().enabled);
+        mover.transform.position = onto.transform.position;
+        Frame();
+    }
+
     protected static void Frame() { PlayerLoop.Run(Time.deltaTime); }
 }
