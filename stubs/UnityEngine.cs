@@ -116,8 +116,6 @@ namespace UnityEngine
             float distance = (float)System.Math.Sqrt(gap.x * gap.x + gap.y * gap.y + gap.z * gap.z);
             return distance <= maxDistanceDelta ? target : current + gap * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() { return $"({x:0.00}, {y:0.00}, {z:0.00})"; }
     }
 
     /// <summary>Holds its Euler angles only: no script here turns one rotation by another.</summary>
