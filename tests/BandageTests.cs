@@ -59,9 +59,8 @@ public class BloodBandageTests : SceneTest
 
     public BloodBandageTests()
     {
-        bandage = Box("BloodBandage", "Untagged", 0, -20).AddComponent<BloodBandage>();
-        bandage.BandageCur = bandage.gameObject.AddComponent<UICursor>();
-        bandage.BandageCur.enabled = false;
+        bandage = Tool<BloodBandage>("BloodBandage");
+        bandage.BandageCur = bandage.GetComponent<UICursor>();
         bandage.twnBloodbandage = bandage.gameObject.AddComponent<TweenAlpha>();
         bandage.SpBloodBan = bandage.gameObject.AddComponent<UISprite>();
         bandage.twnTray = Make<TweenPosition>("BandageTray");
@@ -109,9 +108,8 @@ public class BladeMoveTests : SceneTest
 
     public BladeMoveTests()
     {
-        blade = Box("Blade", "Untagged", 0, -20).AddComponent<bladeMove>();
-        blade.BladeCur = blade.gameObject.AddComponent<UICursor>();
-        blade.BladeCur.enabled = false;
+        blade = Tool<bladeMove>("Blade");
+        blade.BladeCur = blade.GetComponent<UICursor>();
         blade.transform.rotation = Quaternion.Euler(0, 0, 45);
         blade.targetFrom = At("TargetFrom", 0, 30);
         blade.targetTo = At("TargetTo", 10, 30);

@@ -139,10 +139,9 @@ public class BoneCuttingTests : SceneTest
         surgery.Cutter2 = Make<UISprite>("Cutter2");
         surgery.Target = At("Target", 10);
 
-        cutter = Box("Cutter", "Untagged", 0, -20).AddComponent<CutterTrigger>();
+        cutter = Tool<CutterTrigger>("Cutter");
         surgery.Cutter = cutter.Cutter = cutter.gameObject.AddComponent<UISprite>();
         cutter.Cutter.enabled = false;
-        cutter.gameObject.AddComponent<UICursor>().enabled = false;
         cutter.Target = surgery.Target;
         cutter.MiniGame = Hidden("MiniGame");
         cutter.ThisUi = surgery.gameObject;
@@ -200,10 +199,9 @@ public class BoneJointTests : SceneTest
 
     public BoneJointTests()
     {
-        joint = Box("Forceps", "Untagged", 0, -20).AddComponent<BoneJoint>();
+        joint = Tool<BoneJoint>("Forceps");
         joint.Forceps = joint.gameObject.AddComponent<UISprite>();
         joint.Forceps.enabled = false;
-        joint.gameObject.AddComponent<UICursor>().enabled = false;
         joint.gameObject.AddComponent<Animator>().enabled = false;
         joint.BonePieces1 = Make<TweenRotation>("BonePiece1");
         joint.BonePiece2 = Make<TweenRotation>("BonePiece2");

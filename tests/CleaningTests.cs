@@ -10,8 +10,7 @@ public class TubeOutTests : SceneTest
 
     public TubeOutTests()
     {
-        tube = Box("Tube", "Untagged", 0, -20).AddComponent<TubeOut>();
-        tube.gameObject.AddComponent<UICursor>();
+        tube = Tool<TubeOut>("Tube", true);
         tube.endMarker = At("EndMarker", 0, -40);
         tube.Cotton = Hidden("Cotton");
         tube.HandIndicaton = Hidden("HandIndication").gameObject;
@@ -65,9 +64,8 @@ public class DustTriggerTests : SceneTest
 
     public DustTriggerTests()
     {
-        cotton = Box("Cotton", "Untagged", 0, -20).AddComponent<DustTrigger>();
+        cotton = Tool<DustTrigger>("Cotton");
         cotton.CottonSp = cotton.gameObject.AddComponent<UISprite>();
-        cotton.gameObject.AddComponent<UICursor>().enabled = false;
         cotton.gameObject.AddComponent<TweenAlpha>();
         cotton.Dust = Box("Dust", "Dust", 0).AddComponent<TweenAlpha>();
         cotton.Dust.gameObject.AddComponent<UISprite>();
@@ -102,9 +100,8 @@ public class InjectionTests : SceneTest
 
     public InjectionTests()
     {
-        injection = Box("Injection", "Untagged", 0, -20).AddComponent<injectionBehavior>();
-        injection.injectiondraw = injection.gameObject.AddComponent<UICursor>();
-        injection.injectiondraw.enabled = false;
+        injection = Tool<injectionBehavior>("Injection");
+        injection.injectiondraw = injection.GetComponent<UICursor>();
         injection.gameObject.AddComponent<TweenRotation>();
         injection.InjectionCur = Box("InjectionCursor", "Untagged", -30).AddComponent<UICursor>();
         injection.InjectionCur.enabled = false;

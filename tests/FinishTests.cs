@@ -7,9 +7,8 @@ public class SmallPiecesTests : SceneTest
 
     public SmallPiecesTests()
     {
-        blade = Box("Blade", "Untagged", 0, -20).AddComponent<BladeTriggerEnter>();
+        blade = Tool<BladeTriggerEnter>("Blade", true);
         blade.Balde = blade.gameObject.AddComponent<UISprite>();
-        blade.gameObject.AddComponent<UICursor>();
         blade.target = At("Target", 0, -40);
         blade.Try = Make<TweenPosition>("Try");
         blade.Cover1 = Make<UISprite>("Cover1").gameObject.AddComponent<TweenPosition>();
@@ -140,11 +139,10 @@ public class StitchesTests : SceneTest
 
     public StitchesTests()
     {
-        stitches = Box("StitchTool", "Untagged", 0, -20).AddComponent<Stitches>();
+        stitches = Tool<Stitches>("StitchTool");
         stitches.ToolStitch = stitches.gameObject.AddComponent<UISprite>();
         stitches.ToolStitch.enabled = false;
-        stitches.ToolCur = stitches.gameObject.AddComponent<UICursor>();
-        stitches.ToolCur.enabled = false;
+        stitches.ToolCur = stitches.GetComponent<UICursor>();
         stitches.Wound = Make<UISprite>("Wound");
         stitches.StitchesFill = Make<UISprite>("StitchesFill");
         stitches.StitchesFill.fillAmount = 0;

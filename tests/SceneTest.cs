@@ -47,6 +47,14 @@ public abstract class SceneTest : IDisposable
         return obj;
     }
 
+    /// <summary>A tool that the player drags, below the scene's objects, with its cursor.</summary>
+    protected static T Tool<T>(string name, bool cursorOn = false) where T : Component, new()
+    {
+        GameObject obj = Box(name, "Untagged", 0, -20);
+        obj.AddComponent<UICursor>().enabled = cursorOn;
+        return obj.AddComponent<T>();
+    }
+
     protected static Transform At(string name, float x, float y = 0)
     {
         Transform place = new GameObject(name).transform;

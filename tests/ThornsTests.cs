@@ -8,8 +8,7 @@ public class ThornsTests : SceneTest
 
     public ThornsTests()
     {
-        forceps = Box("Forceps", "Untagged", 0, -20).AddComponent<NewTrigger>();
-        forceps.gameObject.AddComponent<UICursor>();
+        forceps = Tool<NewTrigger>("Forceps", true);
         tray = Box("ForcepTry", "ForcepTry", 0, 20);
         forceps.HandIndication = Make<UISprite>("HandIndication").gameObject;
         forceps.forcesDisable = Box("ForcesDisable", "Untagged", -30);
