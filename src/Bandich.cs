@@ -75,9 +75,9 @@ public class Bandich : MonoBehaviour
         HelperClass.Count++;
         Application.LoadLevel(1);
         DontDestroyOnLoad(AudioSound);
-        // A second Bandich means a kept audio object already exists, so this one is destroyed to
-        // avoid duplicate sound.
-        if (FindObjectsOfType<Bandich>().Length > 1)
+        // From the second round on, the first round's audio object is already kept, so this one is
+        // destroyed to avoid duplicate sound.
+        if (HelperClass.Count > 1)
         {
             Destroy(AudioSound);
         }

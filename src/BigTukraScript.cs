@@ -14,7 +14,7 @@ public class BigTukraScript : MonoBehaviour {
 		if(GoDown)
 		{
 			// Steps 0.01 units each frame, so the speed depends on frame rate.
-			transform.position = new Vector3(transform.position.x,transform.position.y -0.01f,transform.localPosition.z);
+			transform.position = new Vector3(transform.position.x,transform.position.y -0.01f,transform.position.z);
 		}
 	}
 

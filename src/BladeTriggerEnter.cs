@@ -38,7 +38,7 @@ public class BladeTriggerEnter : MonoBehaviour {
 		if(collide.gameObject.tag == "SmallPieces")
 		{
 			count++;
-			Debug.Log(count++);
+			Debug.Log(count);
 			// Turning the collider off lets the piece fall without being counted again.
 			collide.GetComponent<Rigidbody>().useGravity = true;
 			collide.GetComponent<BoxCollider>().enabled = false;

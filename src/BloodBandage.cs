@@ -16,6 +16,7 @@ public class BloodBandage : MonoBehaviour
     /// Check2 starts true so BandageMove plays the tray tween only on the first call.
     /// </summary>
     bool Check2 = true, Check3;
+    float i;
     public Transform targetFrom;
     public Transform targetTo;
     
@@ -28,9 +29,9 @@ public class BloodBandage : MonoBehaviour
     {
         if (Check3)
         {
-            // With deltaTime as t the bandage sits just past targetFrom each frame instead of
-            // advancing.
-            GameObject.Find("SmallBandage").transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, Time.deltaTime);
+            // i adds up the time since Check3, so the bandage goes from targetFrom to targetTo in one second.
+            i += Time.deltaTime;
+            GameObject.Find("SmallBandage").transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, i);
         }
     }
     public void BandageMove()

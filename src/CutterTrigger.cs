@@ -78,9 +78,9 @@ public class CutterTrigger : MonoBehaviour {
         }
         // All eight pieces have to fall before the cutter is released and the next screen comes
         // up.
-        if (count == 8)
+        if (count == 8 && !check)
         {
-            // The count stays at 8, so any later trigger that enters starts this coroutine again.
+            // check is set here, so a later trigger that enters does not start this coroutine again.
             Cutter.GetComponent<UICursor>().enabled = false;
             check = true;
             StartCoroutine(wait());

@@ -67,12 +67,13 @@ public class MachineControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// The hammer only starts if LeftKeel ran before this one-second check; RightKeel alone never
+    /// The hammer starts one second after RightKeel, or later when LeftKeel runs; RightKeel alone never
     /// brings it in.
     /// </summary>
     IEnumerator Wait1()
     {
         yield return new WaitForSeconds(1);
+        while (!check1) yield return null;
         if (check1 && check2)
         {
             // The hammer animator is enabled two seconds after its tween starts, so it animates

@@ -27,7 +27,7 @@ public class SmallObjectDrop : MonoBehaviour {
             }
             // Falls 0.01 units per frame while the sprite is visible, so the speed depends on
             // frame rate.
-            transform.position = new Vector3(transform.position.x, transform.position.y - 0.01f, transform.localPosition.z);
+            transform.position = new Vector3(transform.position.x, transform.position.y - 0.01f, transform.position.z);
         }
     }
 

@@ -28,7 +28,8 @@ public class Stitches : MonoBehaviour {
     {
         if (Check)
         {
-            GameObject.Find("StitchTool").transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, Time.deltaTime);
+            i += Time.deltaTime;
+            GameObject.Find("StitchTool").transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, i);
         }
     }
     void OnTriggerEnter(Collider other)

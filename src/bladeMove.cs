@@ -8,7 +8,7 @@ public class bladeMove : MonoBehaviour {
     public UICursor BladeCur;
     public UISprite Germ1,Germ2,Germ3;
     bool Check1, Check2, Check3,Check4;
-    float Range;
+    float Range, i;
     public Transform targetFrom;
     public Transform targetTo;
     public GameObject BloodBandageUI;
@@ -50,8 +50,9 @@ public class bladeMove : MonoBehaviour {
         // Check3 sets it again.
         if (Check4)
         {
-            // As elsewhere, Lerp from fixed ends with deltaTime keeps the blade near targetFrom.
-            transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, Time.deltaTime);
+            // i adds up the time, so the blade goes from targetFrom to targetTo in one second.
+            i += Time.deltaTime;
+            transform.position = Vector3.Lerp(targetFrom.position, targetTo.position, i);
             StartCoroutine(Wait1());
         }
 	}

@@ -87,6 +87,8 @@ public class BloodBandageTests : SceneTest
         Assert.True(bandage.twnTray.factor < 1);
         Assert.InRange(bandage.SmallBandage.transform.position.x, 0.01f, 9.99f);
         Assert.Equal(30, bandage.SmallBandage.transform.position.y);
+        PlayerLoop.Run(1);
+        Assert.Equal(10, bandage.SmallBandage.transform.position.x);
     }
 
     [Fact]
@@ -199,7 +201,7 @@ public class BandichTests : SceneTest
     }
 
     [Fact]
-    public void NextCountsTheRoundAndKeepsTheSound()
+    public void NextCountsTheRoundAndKeepsOneSound()
     {
         bandich.NextButtonFunc();
         Frame();
@@ -207,5 +209,11 @@ public class BandichTests : SceneTest
         Assert.Equal(1, Application.loadedLevel);
         Assert.NotNull(GameObject.Find("Audio Source"));
         Assert.Null(GameObject.Find("BandageUI"));
+        Bandich nextRound = Make<Bandich>("BandageUI");
+        nextRound.AudioSound = Make<AudioSource>("Audio Source").gameObject;
+        nextRound.NextButtonFunc();
+        Frame();
+        Assert.Equal(2, HelperClass.Count);
+        Assert.Single(Object.FindObjectsOfType<AudioSource>());
     }
 }

@@ -19,15 +19,15 @@ public class SmallPiecesTests : SceneTest
     }
 
     [Fact]
-    public void SixtyEightPiecesSweptEndTheBlade()
+    public void HundredThirtyFivePiecesSweptEndTheBlade()
     {
-        for (int i = 0; i < 68; i++) Box("Piece" + i, "SmallPieces", i < 67 ? 0 : 10).AddComponent<Rigidbody>();
+        for (int i = 0; i < 135; i++) Box("Piece" + i, "SmallPieces", i < 134 ? 0 : 10).AddComponent<Rigidbody>();
         Frame();
         DragOnto(blade, GameObject.Find("Piece0"));
-        Assert.True(GameObject.Find("Piece66").GetComponent<Rigidbody>().useGravity);
-        Assert.False(GameObject.Find("Piece66").GetComponent<BoxCollider>().enabled);
+        Assert.True(GameObject.Find("Piece133").GetComponent<Rigidbody>().useGravity);
+        Assert.False(GameObject.Find("Piece133").GetComponent<BoxCollider>().enabled);
         DragOnto(blade, GameObject.Find("Piece0"));
-        DragOnto(blade, GameObject.Find("Piece67"));
+        DragOnto(blade, GameObject.Find("Piece134"));
         Assert.False(blade.GetComponent<UICursor>().enabled);
         PlayerLoop.Run(2);
         Assert.False(blade.Balde.enabled);
@@ -125,11 +125,14 @@ public class DrillAndHammerTests : SceneTest
     }
 
     [Fact]
-    public void RightKeelAloneBringsNoHammer()
+    public void RightKeelWaitsForTheLeftKeelToBringTheHammer()
     {
         machine.RightKeel();
         PlayerLoop.Run(3.1f);
         Assert.False(machine.twnHammer.enabled || hammer.hammer.enabled);
+        machine.LeftKeel();
+        Frame();
+        Assert.True(machine.twnHammer.enabled);
     }
 }
 
@@ -179,6 +182,8 @@ public class StitchesTests : SceneTest
         Assert.False(stitches.ToolCur.enabled);
         Frame();
         Assert.InRange(stitches.transform.position.x, 0.01f, 9.99f);
+        PlayerLoop.Run(1);
+        Assert.Equal(10, stitches.transform.position.x);
 
         stitches.NextButtomPress();
         Assert.False(stitches.StitchingUI.activeInHierarchy);
