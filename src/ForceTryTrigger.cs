@@ -20,7 +20,7 @@ public class ForceTryTrigger : MonoBehaviour {
 			
 			
 			// Looks up ForcepTry by name every frame and moves toward it at one unit per second.
-			this.transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("ForcepTry").transform.position, Time.deltaTime);
+			transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("ForcepTry").transform.position, Time.deltaTime);
 
 		}
 	}

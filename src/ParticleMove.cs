@@ -15,7 +15,7 @@ public class ParticleMove : MonoBehaviour {
     void Start()
     {
         // Needs a ControlGerms in the scene, or killGerm fails on Control.
-        Control = (ControlGerms)FindObjectOfType(typeof(ControlGerms));
+        Control = FindObjectOfType<ControlGerms>();
         pos = transform.position;
         Range = Random.Range(0.003f, 0.009f);
 

@@ -21,7 +21,7 @@ public class XrayButton : MonoBehaviour
         // An interstitial shows only in the first round, while HelperClass.Count is still 0.
         if (HelperClass.Count == 0)
         {
-            ChartboostSDK.Chartboost.showInterstitial(CBLocation.Default);
+            Chartboost.showInterstitial(CBLocation.Default);
         }
     }
     void Update()
@@ -32,7 +32,7 @@ public class XrayButton : MonoBehaviour
     }
     public void ButtonClick()
     {
-        Button.spriteName = ("btn_1_03");
+        Button.spriteName = "btn_1_03";
         // Disabling the button stops a second click from starting another blink loop.
         ChangeButton.isEnabled = false;
         StartCoroutine(Wait());

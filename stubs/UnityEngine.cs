@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Component { return FindObjectsOfType<T>().FirstOrDefault(); }
 
-        public static Object FindObjectOfType(System.Type type) { return PlayerLoop.Active<Component>().FirstOrDefault(type.IsInstanceOfType); }
-
         public static T[] FindObjectsOfType<T>() where T : Component { return PlayerLoop.Active<T>().ToArray(); }
     }
 
