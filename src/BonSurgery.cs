@@ -21,7 +21,7 @@ public class BonSurgery : MonoBehaviour
     public UISprite Cutter2;
     public UIButton KnifeButton;
     public UIButton CutterButton;
-    bool count;
+    bool MoveCutter2;
     bool check;
 
     public Transform Target;
@@ -46,7 +46,7 @@ public class BonSurgery : MonoBehaviour
             // value is not limited below zero.
             WoundCover.fillAmount -= 0.008f;
         }
-        if(count)
+        if(MoveCutter2)
         {
             Cutter2.transform.position = Vector3.Lerp(Cutter2.transform.position, Target.position, Time.deltaTime);
 
@@ -101,7 +101,7 @@ public class BonSurgery : MonoBehaviour
 
     public void CutterDisable()
     {
-        count = true;
+        MoveCutter2 = true;
     }
 
 }

@@ -3,12 +3,12 @@ using UnityEngine;
 public class ForceTryTrigger : MonoBehaviour {
 
 	public bool count;
-	NewTrigger test2;
+	NewTrigger newTrigger;
 	// Use this for initialization
 	void Start () {
 
 		count = true;
-		test2 = FindObjectOfType<NewTrigger> ();
+		newTrigger = FindObjectOfType<NewTrigger> ();
 	}
 	
 	// Update is called once per frame
@@ -32,7 +32,7 @@ public class ForceTryTrigger : MonoBehaviour {
 			
 			
 			// Each entry adds one to NewTrigger's check, so touching it again counts again.
-			test2.check ++;
+			newTrigger.check ++;
 			count = false;
 		}
 	}

@@ -7,7 +7,7 @@ using UnityEngine;
 public class ParticleMove : MonoBehaviour {
     public Transform Point1, Point2;
     private Vector3 RandomPosition;
-    float Range;
+    float FallSpeed;
     private ControlGerms Control;
     Vector3 pos;
     int count;
@@ -17,7 +17,7 @@ public class ParticleMove : MonoBehaviour {
         // Needs a ControlGerms in the scene, or killGerm fails on Control.
         Control = FindObjectOfType<ControlGerms>();
         pos = transform.position;
-        Range = Random.Range(0.003f, 0.009f);
+        FallSpeed = Random.Range(0.003f, 0.009f);
 
     }
 
@@ -25,7 +25,7 @@ public class ParticleMove : MonoBehaviour {
     void Update()
     {
         transform.position = new Vector3(transform.position.x,
-        transform.position.y - Range,
+        transform.position.y - FallSpeed,
         transform.position.z);
     }
     void OnTriggerEnter(Collider other)
@@ -33,7 +33,7 @@ public class ParticleMove : MonoBehaviour {
         if (other.gameObject.tag == "ParCollider")
         {
             transform.position = pos;
-            Range = Random.Range(0.003f, 0.009f);
+            FallSpeed = Random.Range(0.003f, 0.009f);
 
         }
     }

@@ -12,31 +12,31 @@ public class TubeOut : MonoBehaviour {
     public UISprite Cotton;
     public GameObject HandIndicaton;
     public Transform endMarker;
-    bool count1, count2, count3, count4,check,check2;
+    bool Fill1, Fill2, Fill3, Fill4,check,check2;
     int count;
 
 	// Use this for initialization
 	void Start () {
-        count1 = count2 = count3 = count4 = false;
+        Fill1 = Fill2 = Fill3 = Fill4 = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        if (count1 == true)
+        if (Fill1 == true)
         {
             // NGUI clamps fillAmount to 0..1, so at 0.05 per frame a sprite is full after 20
             // frames.
             TubeOut1.GetComponent<UISprite>().fillAmount += 0.05f;
         }
-        if (count2 == true)
+        if (Fill2 == true)
         {
             TubeOut2.GetComponent<UISprite>().fillAmount += 0.05f;
         }
-        if (count3 == true)
+        if (Fill3 == true)
         {
             TubeOut3.GetComponent<UISprite>().fillAmount += 0.05f;
         }
-        if (count4 == true)
+        if (Fill4 == true)
         {
             TubeOut4.GetComponent<UISprite>().fillAmount += 0.05f;
         }
@@ -81,7 +81,7 @@ public class TubeOut : MonoBehaviour {
         if (collide.gameObject.tag == "Wound1")
         {
             Debug.Log("test");
-            count1 = true;
+            Fill1 = true;
             count++;
             // Disabling the wound collider keeps count from growing past 4 for the same wound.
             collide.gameObject.GetComponent<BoxCollider>().enabled = false;
@@ -89,19 +89,19 @@ public class TubeOut : MonoBehaviour {
         }
         if (collide.gameObject.tag == "Wound2")
         {
-            count2 = true;
+            Fill2 = true;
             count++;
             collide.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
         if (collide.gameObject.tag == "Wound3")
         {
-            count3 = true;
+            Fill3 = true;
             count++;
             collide.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
         if (collide.gameObject.tag == "Wound4")
         {
-            count4 = true;
+            Fill4 = true;
             count++;
             collide.gameObject.GetComponent<BoxCollider>().enabled = false;
         }

@@ -8,7 +8,7 @@ public class bladeMove : MonoBehaviour {
     public UICursor BladeCur;
     public UISprite Germ1,Germ2,Germ3;
     bool Check1, Check2, Check3,Check4;
-    float Range, i;
+    float FallSpeed, i;
     public Transform targetFrom;
     public Transform targetTo;
     public GameObject BloodBandageUI;
@@ -19,7 +19,7 @@ public class bladeMove : MonoBehaviour {
     {
         // One random fall speed between 0.003 and 0.009 units per frame is shared by all three
         // particles.
-        Range = Random.Range(0.003f, 0.009f);
+        FallSpeed = Random.Range(0.003f, 0.009f);
        
 	}
 	
@@ -28,19 +28,19 @@ public class bladeMove : MonoBehaviour {
         if (Check1)
         {
             GameObject.Find("Particle1").transform.position = new Vector3(GameObject.Find("Particle1").transform.position.x,
-            GameObject.Find("Particle1").transform.position.y - Range,
+            GameObject.Find("Particle1").transform.position.y - FallSpeed,
             GameObject.Find("Particle1").transform.position.z);
         }
         if (Check2)
         {
             GameObject.Find("Particle2").transform.position = new Vector3(GameObject.Find("Particle2").transform.position.x,
-            GameObject.Find("Particle2").transform.position.y - Range,
+            GameObject.Find("Particle2").transform.position.y - FallSpeed,
             GameObject.Find("Particle2").transform.position.z);
         }
         if (Check3)
         {
             GameObject.Find("Particle3").transform.position = new Vector3(GameObject.Find("Particle3").transform.position.x,
-            GameObject.Find("Particle3").transform.position.y - Range,
+            GameObject.Find("Particle3").transform.position.y - FallSpeed,
             GameObject.Find("Particle3").transform.position.z);
             BladeCur.enabled = false;
             Check4 = true;

@@ -8,7 +8,7 @@ using System.Collections;
 public class injectionBehavior : MonoBehaviour {
 
 
-    bool Drag, Drag2,Woundcount,Woundcount2;
+    bool Drag, Drag2,MoveToTarget,MoveToTarget2;
     public UICursor injectiondraw;
     public Transform Injectiontarget,Injectiontarget2;
     public TweenPosition injectionMove;
@@ -26,11 +26,11 @@ public class injectionBehavior : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Woundcount == true)
+        if (MoveToTarget == true)
         {
             transform.position = Vector3.Lerp(transform.position, Injectiontarget.position, Time.deltaTime);
         }
-        if (Woundcount2 == true)
+        if (MoveToTarget2 == true)
         {
             transform.position = Vector3.Lerp(transform.position, Injectiontarget2.position, Time.deltaTime);
         }
@@ -61,7 +61,7 @@ public class injectionBehavior : MonoBehaviour {
             Debug.Log("1");
             StartCoroutine(wait1());
             injectiondraw.GetComponent<TweenRotation>().PlayForward();
-            Woundcount = true;
+            MoveToTarget = true;
             injectiondraw.enabled = false;
         }
         
@@ -80,8 +80,8 @@ public class injectionBehavior : MonoBehaviour {
     {
         yield return new WaitForSeconds(3f);
         // Switching targets here moves the needle toward Injectiontarget2 from where it stopped.
-        Woundcount = false;
-        Woundcount2 = true;
+        MoveToTarget = false;
+        MoveToTarget2 = true;
         NextButton.enabled = true;
         InjectionDisable.SetActive(false);
         yield return new WaitForSeconds(1.5f);
